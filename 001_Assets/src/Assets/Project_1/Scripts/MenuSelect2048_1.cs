@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class repeat1 : MonoBehaviour
+{
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+
+    void OnMouseDown()
+    {
+        GetComponent<Renderer>().material.color = Color.yellow;
+        UnityEngine.SceneManagement.SceneManager.LoadScene("2048");
+    }
+}

@@ -1,0 +1,42 @@
+using System.Collections;
+using UnityEngine;
+
+
+[global::System.Serializable]
+public partial class skalowanieEnd : MonoBehaviour
+{
+
+    public skalowanieEnd() { }
+    public virtual void Start() { targetSkala = GameObject.Find("flarkaEnd"); }
+
+    public virtual void Update()
+    {
+        bool h = true;
+
+        if ((widoczny == h))
+        {
+            float steps = speed * Time.deltaTime;
+            transform.localScale = Vector3.MoveTowards(transform.localScale, targetSkala.transform.localScale, steps);
+            destAngle += 8;
+            curAngle = Mathf.Lerp(curAngle, destAngle, 40 * Time.time);
+            transform.eulerAngles = new Vector3(0, 0, curAngle);
+        }
+        if (transform.localScale == new Vector3(.28f, .28f, .28f))
+        {
+            Destroy(this.gameObject);
+        }
+        if (Time.timeScale == 0)
+        {
+            Destroy(this.gameObject);
+        }
+
+    }
+
+    public virtual IEnumerator OnBecameVisible()
+    {
+        yield return new WaitForSeconds(1f);
+        widoczny = true;
+    }
+
+    public virtual void Main() { speed = 10; speed2 = 20; }
+}
