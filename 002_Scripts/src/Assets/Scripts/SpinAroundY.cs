@@ -4,6 +4,7 @@ using UnityEngine;
 [global::System.Serializable]
 public partial class SpinAroundY : MonoBehaviour
 {
+    public float destAngle, curAngle, speed;
 
     public SpinAroundY() { destAngle = 359; }
     public virtual void Start() { speed = 1; }

@@ -4,6 +4,7 @@ using UnityEngine;
 [global::System.Serializable]
 public partial class SpinAroundYReverse : MonoBehaviour
 {
+    public float destAngle, curAngle, speed;
 
     public SpinAroundYReverse() { destAngle = 359; }
     public virtual void Start() { speed = 1; }

@@ -4,6 +4,9 @@ using UnityEngine;
 [global::System.Serializable]
 public partial class skalowanie : MonoBehaviour
 {
+    public GameObject targetSkala;
+    public bool widoczny;
+    public float speed, speed2, destAngle, curAngle;
 
     public skalowanie() { }
     public virtual void Start() { targetSkala = GameObject.Find("flarka"); }

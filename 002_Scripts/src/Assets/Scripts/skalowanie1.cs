@@ -4,6 +4,9 @@ using UnityEngine;
 [global::System.Serializable]
 public partial class skalowanie1 : MonoBehaviour
 {
+    public GameObject targetSkala;
+    public bool widoczny;
+    public float speed, speed2, destAngle, curAngle;
 
     public skalowanie1() { }
     public virtual void Start() { targetSkala = GameObject.Find("flarka"); }

@@ -5,6 +5,9 @@ using UnityEngine;
 [global::System.Serializable]
 public partial class skalowanieEnd : MonoBehaviour
 {
+    public GameObject targetSkala;
+    public bool widoczny;
+    public float speed, speed2, destAngle, curAngle;
 
     public skalowanieEnd() { }
     public virtual void Start() { targetSkala = GameObject.Find("flarkaEnd"); }
