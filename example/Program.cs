@@ -50,11 +50,12 @@ public static class Program
         string[] words = command.Trim().Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
         string verb = words[0], rest = words.Length > 1 ? words[1].Trim() : "";
         int direction = Array.IndexOf(directions, verb == "swipe" ? rest : verb);
+        GameObject target = verb == "click" ? GameObject.Find(rest) : null;
         float seconds;
         if (verb == "esc") Host.Press(KeyCode.Escape);
         else if (verb == "swipe" && direction >= 0) Swipe(direction);
         else if (verb != "swipe" && direction >= 0) Host.Press(arrows[direction]);
-        else if (verb == "click" && GameObject.Find(rest) != null) Host.Click(GameObject.Find(rest));
+        else if (target != null) Host.Click(target);
         else if (verb == "click") return "nothing named '" + rest + "' to click here";
         else if (verb == "wait" && float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
         {

@@ -32,7 +32,7 @@ public class GameTests
         return GameObject.FindGameObjectsWithTag("Number").First(t => t.transform.position == new Vector3(x, y, -1));
     }
 
-    static string Row(int y) { return string.Join(" ", Enumerable.Range(0, 4).Select(x => Program.Tile(x, y) == "" ? "." : Program.Tile(x, y))); }
+    static string Row(int y) { return string.Join(" ", Enumerable.Range(0, 4).Select(x => Program.Tile(x, y)).Select(t => t == "" ? "." : t)); }
 
     static void Start(string scene)
     {

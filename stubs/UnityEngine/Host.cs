@@ -27,7 +27,7 @@ namespace UnityEngine
         static readonly List<string> sceneNames = new List<string>();
         static readonly List<Action> builders = new List<Action>();
         static readonly List<Routine> routines = new List<Routine>();
-        static readonly Dictionary<string, MethodInfo> messages = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
         static int frame;
 
         public static bool QuitCalled { get; internal set; }
@@ -226,7 +226,7 @@ namespace UnityEngine
         // one that returns IEnumerator runs as a coroutine.
         internal static void Send(Component c, string message)
         {
-            string key = c.GetType().FullName + "." + message;
+            var key = (c.GetType(), message);
             MethodInfo method;
             if (!messages.TryGetValue(key, out method))
             {
