@@ -184,7 +184,7 @@ namespace UnityEngine
         static List<MonoBehaviour> Behaviours()
         {
             var list = new List<MonoBehaviour>();
-            foreach (GameObject o in objects.ToArray())
+            foreach (GameObject o in objects)
                 foreach (Component c in o.components)
                     if (c is MonoBehaviour b) list.Add(b);
             return list;

@@ -64,8 +64,8 @@ namespace UnityEngine
         {
             get
             {
-                foreach (GameObject o in Host.Objects)
-                    if (o.GetComponent<Camera>() is Camera c && c.enabled) return c;
+                foreach (GameObject o in Host.objects)
+                    if (o.GetComponent<Camera>() is Camera c && c.enabled && o.activeInHierarchy) return c;
                 return null;
             }
         }
