@@ -134,6 +134,8 @@ public class GameTests
         Program.Do("click You_Win_Button");
         Assert.Equal(2, Tiles);
         Assert.Equal("High Score\n4", Text("HighScore"));
+        GameObject.Find("Game").GetComponent<script_2048>().New_Game_1();
+        Assert.Equal(2, Tiles);
     }
 
     [Fact]
@@ -195,6 +197,8 @@ public class GameTests
         Program.Do("click You_Win_Button");
         Assert.Equal(2, Tiles);
         Assert.Equal("High Score\n9", Text("HighScore"));
+        GameObject.Find("Game").GetComponent<Fibonacci>().New_Game_1();
+        Assert.Equal(2, Tiles);
     }
 
     [Fact]

@@ -737,6 +737,7 @@ public GameObject tekstGameOver;
         foreach (GameObject i in Numbers)
         {
             if (i != null) {
+                i.SetActive(false);	//Destroy waits for the frame's end; hidden, it is not taken into the new grid
                 Destroy(i);
             }
         }
@@ -757,7 +758,7 @@ public GameObject tekstGameOver;
 		curr_tile = 2;
 		Number_Parent = GameObject.Find ("Number_Parent");
 		Grid = GameObject.Find ("Grid");
-		You_Win = GameObject.Find ("You_Win");
+		if (You_Win == null) You_Win = GameObject.Find ("You_Win");	//Find misses it once it is hidden
 		Gameobject_array = new GameObject[horizontal_length, vertical_length];
 		number_color_array = new Color[20];
 		blank_list = new System.Collections.ArrayList ();

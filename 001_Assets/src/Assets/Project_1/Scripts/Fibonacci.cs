@@ -725,6 +725,7 @@ public class Fibonacci : MonoBehaviour
         {
             if (s != null)
             {
+                s.SetActive(false); // Destroy waits for the frame's end; hidden, it is not taken into the new grid
                 Destroy(s);
             }
         }
@@ -752,7 +753,7 @@ public class Fibonacci : MonoBehaviour
 
         Number_Parent = GameObject.Find("Number_Parent");
         Grid = GameObject.Find("Grid");
-        You_Win = GameObject.Find("You_Win");
+        if (You_Win == null) You_Win = GameObject.Find("You_Win"); // Find misses it once it is hidden
 
 
         Gameobject_array = new GameObject[horizontal_length, vertical_length];
