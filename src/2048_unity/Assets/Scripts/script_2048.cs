@@ -86,12 +86,12 @@ public GameObject tekstGameOver;
 	void Update(){
 
 		if (koniec == true) {
-			StartCoroutine(Move(0));
+			StartCoroutine(Move((int)direction.left));
 			SceneManager.LoadScene (SceneManager.GetActiveScene().name);
 
 		}
 		if (Input.GetKeyDown(KeyCode.Escape )) {
-			StartCoroutine(Move(0));
+			StartCoroutine(Move((int)direction.left));
 			SceneManager.LoadScene ("menu");
 
 		}
@@ -99,17 +99,17 @@ public GameObject tekstGameOver;
 		if (doswipe) {  
 			if (Input.GetKeyDown (KeyCode.LeftArrow)) {
 				game_start = true;
-				StartCoroutine (Move (0));
+				StartCoroutine (Move ((int)direction.left));
 			} else if (Input.GetKeyDown (KeyCode.RightArrow)) {
 				game_start = true;
-				StartCoroutine (Move (1));
+				StartCoroutine (Move ((int)direction.Right));
 			} else if (Input.GetKeyDown (KeyCode.UpArrow)) {
 				game_start = true;
-				StartCoroutine (Move (2));
+				StartCoroutine (Move ((int)direction.Up));
 
 			} else if (Input.GetKeyDown (KeyCode.DownArrow)) {
 				game_start = true;
-				StartCoroutine (Move (3));
+				StartCoroutine (Move ((int)direction.Down));
 			}
 		} 
 		/* Checks wther current tile has reached 2048 and executes the win function and displays the 
@@ -348,7 +348,7 @@ public GameObject tekstGameOver;
 		yield return new WaitForSeconds (0.12f);
 		Array_Management ();
         //Moves the num in the array to the position it can move to and merges the once that are the same
-        if (a==0){
+        if (a==(int)direction.left){
 
 			for (int j = 0; j < vertical_length; j++) {
 				if (abc [j] > 1) {
@@ -372,7 +372,7 @@ public GameObject tekstGameOver;
 					}
 				}
 			}
-		}if (a==1){
+		}if (a==(int)direction.Right){
 
             
 			for (int j = 0; j < vertical_length; j++) {
@@ -398,7 +398,7 @@ public GameObject tekstGameOver;
 				
 				}
 			}
-		}if (a==2){
+		}if (a==(int)direction.Up){
 
             
 			for (int i = 0; i < horizontal_length; i++) {
@@ -424,7 +424,7 @@ public GameObject tekstGameOver;
 				}
 			
 			}
-		}if (a==3){
+		}if (a==(int)direction.Down){
 
 
 			for (int i = 0; i < horizontal_length; i++) {
@@ -482,7 +482,7 @@ public GameObject tekstGameOver;
 			}
 		}
 		//Moves numbers left
-		if (a == 0) {
+		if (a == (int)direction.left) {
 			for (int i = 0; i < mase.GetLength (0); i++) {
 				abc [i] = 0;
 				for (int j = 0; j < mase.GetLength (1); j++) {
@@ -506,7 +506,7 @@ public GameObject tekstGameOver;
 
 		}
 		//Moves numbers to the right
-		else if (a == 1) {
+		else if (a == (int)direction.Right) {
 			for (int i = 0; i < mase.GetLength (0); i++) {
 				abc [i] = 0;
 				for (int j = mase.GetLength (1)-1; j >= 0; j--) {
@@ -529,7 +529,7 @@ public GameObject tekstGameOver;
 			}
 		
 		}  //Moves numbers up
-		else if (a == 2) {
+		else if (a == (int)direction.Up) {
 			for (int i = 0; i < mase.GetLength (0); i++) {
 				abc [i] = 0;
 				for (int j = mase.GetLength (1)-1; j >= 0; j--) {
@@ -553,7 +553,7 @@ public GameObject tekstGameOver;
 		
 		}
 		//Move numbers down
-		else if (a == 3) {
+		else if (a == (int)direction.Down) {
 			for (int i = 0; i < mase.GetLength (0); i++) {
 				abc [i] = 0;
 				for (int j = 0; j < mase.GetLength (1); j++) {
@@ -691,20 +691,20 @@ public GameObject tekstGameOver;
             //left
             if (g.swipe == EasyTouch.SwipeType.Left) {
 				game_start = true;
-				StartCoroutine (Move (0));
+				StartCoroutine (Move ((int)direction.left));
 				//right
 			} else if (g.swipe == EasyTouch.SwipeType.Right) {
 				game_start = true;
-				StartCoroutine (Move (1));
+				StartCoroutine (Move ((int)direction.Right));
 				//up
 
 			} else if (g.swipe == EasyTouch.SwipeType.Up) {
 				game_start = true;
-				StartCoroutine (Move (2));
+				StartCoroutine (Move ((int)direction.Up));
 				//down
 			} else if (g.swipe == EasyTouch.SwipeType.Down) {
 				game_start = true;
-				StartCoroutine (Move (3));
+				StartCoroutine (Move ((int)direction.Down));
 			}
 		}
 
