@@ -40,7 +40,7 @@ public GameObject tekstGameOver;
     private int best_tile ;	//best tile in the game
     private int best_tileSound ;	//best tile in the game do dzwiek offline
 
-    private int[] abc=new int[4];					//collects the values of the positions where a number might be
+    private int[] tiles_in_line=new int[4];					//collects the values of the positions where a number might be
 
     public int s=0;								//For the win only sound
     public int reklamyOver = 0;
@@ -255,10 +255,10 @@ public GameObject tekstGameOver;
 			bool flag = true;
 			for (int i = 0; i < Gameobject_array.GetLength (0); i++) {
 				for (int j = 0; j < Gameobject_array.GetLength (1); j++) {
-					if (i < Gameobject_array.GetLength (0) - 1 && move_me (number_return (i, j), number_return (i + 1, j))) {
+					if (i < Gameobject_array.GetLength (0) - 1 && can_merge (number_return (i, j), number_return (i + 1, j))) {
 						flag = false;
 						break;
-					} else if (j < Gameobject_array.GetLength (1) - 1 && move_me (number_return (i, j), number_return (i, j + 1))) {
+					} else if (j < Gameobject_array.GetLength (1) - 1 && can_merge (number_return (i, j), number_return (i, j + 1))) {
 						flag = false;
 						break;
 						
@@ -341,21 +341,20 @@ public GameObject tekstGameOver;
 
     IEnumerator Move(int a){
 
-		GameObject[,] gj = Gameobject_array;
-		Gameplay_Store.Add(gj);
+		Gameplay_Store.Add(Gameobject_array);
 		doswipe = false;
-        check(a);
+        slide(a);
 		yield return new WaitForSeconds (0.12f);
 		Array_Management ();
         //Moves the num in the array to the position it can move to and merges the once that are the same
         if (a==(int)direction.left){
 
 			for (int j = 0; j < vertical_length; j++) {
-				if (abc [j] > 1) {
-					for (int i = 0; i < abc [j] - 1; i++) {
+				if (tiles_in_line [j] > 1) {
+					for (int i = 0; i < tiles_in_line [j] - 1; i++) {
 						if (Gameobject_array [i, j] != null) {
 							if (Gameobject_array [i + 1, j] != null) {
-								if (move_me (number_return (i, j), number_return (i + 1, j))) {
+								if (can_merge (number_return (i, j), number_return (i + 1, j))) {
 									Gameobject_array [i, j].transform.GetChild (0).GetComponent<TextMesh> ().text = 2 * number_return (i, j) + "";
 									text_animation (i, j);
 									Curr_Score += int.Parse (Gameobject_array [i, j].transform.GetChild (0).GetComponent<TextMesh> ().text);
@@ -376,11 +375,11 @@ public GameObject tekstGameOver;
 
             
 			for (int j = 0; j < vertical_length; j++) {
-				if (abc [j] > 1) {
-					for (int i = 3; i > horizontal_length - abc [j]; i--) {
+				if (tiles_in_line [j] > 1) {
+					for (int i = 3; i > horizontal_length - tiles_in_line [j]; i--) {
 						if (Gameobject_array [i, j] != null) {
 							if (Gameobject_array [i - 1, j] != null) {
-								if (move_me (number_return (i, j), number_return (i - 1, j))) {
+								if (can_merge (number_return (i, j), number_return (i - 1, j))) {
 									Gameobject_array [i, j].transform.GetChild (0).GetComponent<TextMesh> ().text = 2 * number_return (i, j) + "";
 									text_animation (i, j);
 									Curr_Score += int.Parse (Gameobject_array [i, j].transform.GetChild (0).GetComponent<TextMesh> ().text);
@@ -402,11 +401,11 @@ public GameObject tekstGameOver;
 
             
 			for (int i = 0; i < horizontal_length; i++) {
-				if (abc [i] > 1) {
-					for (int j = 3; j > vertical_length - abc [i]; j--) {
+				if (tiles_in_line [i] > 1) {
+					for (int j = 3; j > vertical_length - tiles_in_line [i]; j--) {
 						if (Gameobject_array [i, j] != null) {
 							if (Gameobject_array [i, j - 1] != null) {
-								if (move_me (number_return (i, j), number_return (i, j - 1))) {
+								if (can_merge (number_return (i, j), number_return (i, j - 1))) {
 									Gameobject_array [i, j].transform.GetChild (0).GetComponent<TextMesh> ().text = 2 * number_return (i, j) + "";
 									text_animation (i, j);
 									Curr_Score += int.Parse (Gameobject_array [i, j].transform.GetChild (0).GetComponent<TextMesh> ().text);
@@ -428,11 +427,11 @@ public GameObject tekstGameOver;
 
 
 			for (int i = 0; i < horizontal_length; i++) {
-				if (abc [i] > 1) {
-					for (int j = 0; j < abc [i] - 1; j++) {
+				if (tiles_in_line [i] > 1) {
+					for (int j = 0; j < tiles_in_line [i] - 1; j++) {
 						if (Gameobject_array [i, j] != null) {
 							if (Gameobject_array [i, j + 1] != null) {
-								if (move_me (number_return (i, j), number_return (i, j + 1))) {
+								if (can_merge (number_return (i, j), number_return (i, j + 1))) {
 									Gameobject_array [i, j].transform.GetChild (0).GetComponent<TextMesh> ().text = 2 * number_return (i, j) + "";
 									text_animation (i, j);
 									Curr_Score += int.Parse (Gameobject_array [i, j].transform.GetChild (0).GetComponent<TextMesh> ().text);
@@ -452,7 +451,7 @@ public GameObject tekstGameOver;
 			}
 		}
 		//Compresses the numbers that were left empty by merging and moving
-		check(a);
+		slide(a);
 		yield return new WaitForSeconds (0.12f);
 		Array_Management ();
 		//new number is instantiated
@@ -469,34 +468,34 @@ public GameObject tekstGameOver;
     }
 
 
-    void check(int a){	//Translate the numbers in the array
+    void slide(int a){	//Translate the numbers in the array
 
-		int[,] mase = new int[horizontal_length, vertical_length];
+		int[,] values = new int[horizontal_length, vertical_length];
 
-		for (int i = 0; i < mase.GetLength (0); i++) {
-			for (int j = 0; j < mase.GetLength (1); j++) {
+		for (int i = 0; i < values.GetLength (0); i++) {
+			for (int j = 0; j < values.GetLength (1); j++) {
 				if (Gameobject_array [i, j] != null) {
 
-					mase [i, j] = number_return (i, j);
+					values [i, j] = number_return (i, j);
 				} 
 			}
 		}
 		//Moves numbers left
 		if (a == (int)direction.left) {
-			for (int i = 0; i < mase.GetLength (0); i++) {
-				abc [i] = 0;
-				for (int j = 0; j < mase.GetLength (1); j++) {
-					if (mase [j, i] != 0) {
+			for (int i = 0; i < values.GetLength (0); i++) {
+				tiles_in_line [i] = 0;
+				for (int j = 0; j < values.GetLength (1); j++) {
+					if (values [j, i] != 0) {
 						Gameobject_array [j, i].GetComponent<SelectObjects> ().cc = new Vector3 (j, i, -1);
-						Gameobject_array [j, i].GetComponent<SelectObjects> ().cd = new Vector3 (abc [i] , i, -1);
+						Gameobject_array [j, i].GetComponent<SelectObjects> ().cd = new Vector3 (tiles_in_line [i] , i, -1);
                         Gameobject_array [j, i].GetComponent<SelectObjects>().Translate();
                        
-                        if (abc [i] != j)
+                        if (tiles_in_line [i] != j)
 						{
 
 							new_instantiate = true;
 						}
-						abc [i]++;
+						tiles_in_line [i]++;
 
 					}
 
@@ -507,21 +506,21 @@ public GameObject tekstGameOver;
 		}
 		//Moves numbers to the right
 		else if (a == (int)direction.Right) {
-			for (int i = 0; i < mase.GetLength (0); i++) {
-				abc [i] = 0;
-				for (int j = mase.GetLength (1)-1; j >= 0; j--) {
+			for (int i = 0; i < values.GetLength (0); i++) {
+				tiles_in_line [i] = 0;
+				for (int j = values.GetLength (1)-1; j >= 0; j--) {
 
-					if (mase [j, i] != 0) {
+					if (values [j, i] != 0) {
 						Gameobject_array [j, i].GetComponent<SelectObjects> ().cc = new Vector3 (j, i, -1);
-						Gameobject_array [j, i].GetComponent<SelectObjects> ().cd = new Vector3 ((mase.GetLength (0) - 1) - abc [i] , i, -1);
+						Gameobject_array [j, i].GetComponent<SelectObjects> ().cd = new Vector3 ((values.GetLength (0) - 1) - tiles_in_line [i] , i, -1);
                         Gameobject_array[j, i].GetComponent<SelectObjects>().Translate();
                      
 
-                        if ((mase.GetLength(0) - 1) - abc[i] != j)
+                        if ((values.GetLength(0) - 1) - tiles_in_line[i] != j)
                         {
                             new_instantiate = true;
                         }
-                        abc [i] += 1;
+                        tiles_in_line [i] += 1;
 					}
 
 				}
@@ -530,20 +529,20 @@ public GameObject tekstGameOver;
 		
 		}  //Moves numbers up
 		else if (a == (int)direction.Up) {
-			for (int i = 0; i < mase.GetLength (0); i++) {
-				abc [i] = 0;
-				for (int j = mase.GetLength (1)-1; j >= 0; j--) {
-					if (mase [i, j] != 0) {
+			for (int i = 0; i < values.GetLength (0); i++) {
+				tiles_in_line [i] = 0;
+				for (int j = values.GetLength (1)-1; j >= 0; j--) {
+					if (values [i, j] != 0) {
 						Gameobject_array [i, j].GetComponent<SelectObjects> ().cc = new Vector3 (i, j, -1);
-						Gameobject_array [i, j].GetComponent<SelectObjects> ().cd = new Vector3 (i, (mase.GetLength (1) - 1) - abc [i], -1);
+						Gameobject_array [i, j].GetComponent<SelectObjects> ().cd = new Vector3 (i, (values.GetLength (1) - 1) - tiles_in_line [i], -1);
                         Gameobject_array[i, j].GetComponent<SelectObjects>().Translate();
                       
 
-                        if ((mase.GetLength(1) - 1) - abc[i] != j)
+                        if ((values.GetLength(1) - 1) - tiles_in_line[i] != j)
                         {
                             new_instantiate = true;
                         }
-                        abc [i] += 1;
+                        tiles_in_line [i] += 1;
 
 					}
 
@@ -554,20 +553,20 @@ public GameObject tekstGameOver;
 		}
 		//Move numbers down
 		else if (a == (int)direction.Down) {
-			for (int i = 0; i < mase.GetLength (0); i++) {
-				abc [i] = 0;
-				for (int j = 0; j < mase.GetLength (1); j++) {
-					if (mase [i, j] != 0) {
+			for (int i = 0; i < values.GetLength (0); i++) {
+				tiles_in_line [i] = 0;
+				for (int j = 0; j < values.GetLength (1); j++) {
+					if (values [i, j] != 0) {
 
 						Gameobject_array [i, j].GetComponent<SelectObjects> ().cc = new Vector3 (i, j, -1);
-						Gameobject_array [i, j].GetComponent<SelectObjects> ().cd = new Vector3 (i, abc [i] , -1);
+						Gameobject_array [i, j].GetComponent<SelectObjects> ().cd = new Vector3 (i, tiles_in_line [i] , -1);
                         Gameobject_array [i, j].GetComponent<SelectObjects>().Translate();
-						if (abc[i] != j)
+						if (tiles_in_line[i] != j)
 						{
 							
 							new_instantiate = true;
 						}
-						abc [i]++;
+						tiles_in_line [i]++;
 
 					}
 
@@ -582,7 +581,7 @@ public GameObject tekstGameOver;
 	}
 
     
-    bool move_me(int a,int b){	//checks to see if the numbers are the same
+    bool can_merge(int a,int b){	//checks to see if the numbers are the same
 		if (a == b) {
 			return true;
 		}
