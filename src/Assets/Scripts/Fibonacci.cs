@@ -28,7 +28,7 @@ public class Fibonacci : MonoBehaviour
     Color[] number_color_array;
 
     int[] fibonacci_array;
-    int[] abc = new int[4];
+    int[] tiles_in_line = new int[4];
 
     List<GameObject[,]> Gameplay_Store = new List<GameObject[,]>();
 
@@ -138,8 +138,8 @@ public class Fibonacci : MonoBehaviour
             {
                 if (Grid.transform.childCount != 16)
                 {
-                    var Comp = Instantiate(Box, new Vector3(i, j, -0.5f), Quaternion.identity) as GameObject;
-                    Comp.transform.parent = Grid.transform;
+                    var box = Instantiate(Box, new Vector3(i, j, -0.5f), Quaternion.identity) as GameObject;
+                    box.transform.parent = Grid.transform;
                 }
             }
         }
@@ -176,7 +176,7 @@ public class Fibonacci : MonoBehaviour
         for (int i = 0; i < Instantiate_times; i++)
         {
             var num = Instantiate(Number, Random_pos(), Quaternion.identity) as GameObject;
-            num.transform.GetChild(0).GetComponent<TextMesh>().text = 1.ToString();
+            num.transform.GetChild(0).GetComponent<TextMesh>().text = "1";
             num.GetComponent<SelectObjects>().SelectAnimation();
         }
 
@@ -191,12 +191,12 @@ public class Fibonacci : MonoBehaviour
             {
                 for (int j = 0; j < Gameobject_array.GetLength(1); j++)
                 {
-                    if (i < (Gameobject_array.GetLength(0) - 1) && move_me(number_return(i, j), number_return(i + 1, j)))
+                    if (i < (Gameobject_array.GetLength(0) - 1) && can_merge(number_return(i, j), number_return(i + 1, j)))
                     {
                         isGameOver = false;
                         break;
                     }
-                    if (j < (Gameobject_array.GetLength(1) - 1) && move_me(number_return(i, j), number_return(i, j + 1)))
+                    if (j < (Gameobject_array.GetLength(1) - 1) && can_merge(number_return(i, j), number_return(i, j + 1)))
                     {
                         isGameOver = false;
                         break;
@@ -268,14 +268,14 @@ public class Fibonacci : MonoBehaviour
             {
                 s.transform.parent = Number_Parent.transform;
 
-                int Y = (int)s.transform.position.x;
-                int X = (int)s.transform.position.y;
+                int x = (int)s.transform.position.x;
+                int y = (int)s.transform.position.y;
 
-                Gameobject_array[Y, X] = s;
+                Gameobject_array[x, y] = s;
 
-                if (number_return(Y, X) > best_tile)
+                if (number_return(x, y) > best_tile)
                 {
-                    best_tile = number_return(Y, X);
+                    best_tile = number_return(x, y);
                     BestTile.GetComponent<SelectObjects>().highscore();
                 }
                 PlayerPrefs.SetInt("best_tile_fibonacci", best_tile);
@@ -290,12 +290,11 @@ public class Fibonacci : MonoBehaviour
     {
         // Store the current state
 
-        GameObject[,] arr = Gameobject_array;
-        Gameplay_Store.Add(arr);
+        Gameplay_Store.Add(Gameobject_array);
 
         doswipe = false;
 
-        check(a);
+        slide(a);
 
         yield return new WaitForSeconds(0.12f);
 
@@ -305,11 +304,11 @@ public class Fibonacci : MonoBehaviour
         {
             for (int j = 0; j < vertical_length; j++)
             {
-                if (abc[j] > 1)
+                if (tiles_in_line[j] > 1)
                 {
-                    for (int i = 0; i < abc[j] - 1; i++)
+                    for (int i = 0; i < tiles_in_line[j] - 1; i++)
                     {
-                        if ((Gameobject_array[i, j] != null && Gameobject_array[i + 1, j] != null) && move_me(number_return(i, j), number_return(i + 1, j)))
+                        if ((Gameobject_array[i, j] != null && Gameobject_array[i + 1, j] != null) && can_merge(number_return(i, j), number_return(i + 1, j)))
                         {
                             Gameobject_array[i, j].transform.GetChild(0).GetComponent<TextMesh>().text = Next_fibonacci(Mathf.Max(number_return(i + 1, j), number_return(i, j))) + "";
                             text_animation(i, j);
@@ -328,11 +327,11 @@ public class Fibonacci : MonoBehaviour
         {
             for (int j = 0; j < vertical_length; j++)
             {
-                if (abc[j] > 1)
+                if (tiles_in_line[j] > 1)
                 {
-                    for (int i = 3; i > horizontal_length - abc[j]; i--)
+                    for (int i = 3; i > horizontal_length - tiles_in_line[j]; i--)
                     {
-                        if ((Gameobject_array[i, j] != null && Gameobject_array[i - 1, j] != null) && move_me(number_return(i, j), number_return(i - 1, j)))
+                        if ((Gameobject_array[i, j] != null && Gameobject_array[i - 1, j] != null) && can_merge(number_return(i, j), number_return(i - 1, j)))
                         {
                             Gameobject_array[i, j].transform.GetChild(0).GetComponent<TextMesh>().text = Next_fibonacci(Mathf.Max(number_return(i - 1, j), number_return(i, j))) + "";
                             text_animation(i, j);
@@ -351,11 +350,11 @@ public class Fibonacci : MonoBehaviour
         {
             for (int i = 0; i < horizontal_length; i++)
             {
-                if (abc[i] > 1)
+                if (tiles_in_line[i] > 1)
                 {
-                    for (int j = 3; j > (vertical_length - abc[i]); j--)
+                    for (int j = 3; j > (vertical_length - tiles_in_line[i]); j--)
                     {
-                        if ((Gameobject_array[i, j] != null && Gameobject_array[i, j - 1] != null) && move_me(number_return(i, j), number_return(i, j - 1)))
+                        if ((Gameobject_array[i, j] != null && Gameobject_array[i, j - 1] != null) && can_merge(number_return(i, j), number_return(i, j - 1)))
                         {
                             Gameobject_array[i, j].transform.GetChild(0).GetComponent<TextMesh>().text = Next_fibonacci(Mathf.Max(number_return(i, j - 1), number_return(i, j))) + "";
                             text_animation(i, j);
@@ -375,11 +374,11 @@ public class Fibonacci : MonoBehaviour
         {
             for (int i = 0; i < horizontal_length; i++)
             {
-                if (abc[i] > 1)
+                if (tiles_in_line[i] > 1)
                 {
-                    for (int j = 0; j < abc[i] - 1; j++)
+                    for (int j = 0; j < tiles_in_line[i] - 1; j++)
                     {
-                        if ((Gameobject_array[i, j] != null && Gameobject_array[i, j + 1] != null) && move_me(number_return(i, j), number_return(i, j + 1)))
+                        if ((Gameobject_array[i, j] != null && Gameobject_array[i, j + 1] != null) && can_merge(number_return(i, j), number_return(i, j + 1)))
                         {
                             Gameobject_array[i, j].transform.GetChild(0).GetComponent<TextMesh>().text = Next_fibonacci(Mathf.Max(number_return(i, j + 1), number_return(i, j))) + "";
                             text_animation(i, j);
@@ -394,7 +393,7 @@ public class Fibonacci : MonoBehaviour
         }
 
 
-        check(a);
+        slide(a);
 
         yield return new WaitForSeconds(0.12f);
 
@@ -414,39 +413,39 @@ public class Fibonacci : MonoBehaviour
         new_instantiate = false;
     }
 
-    void check(int a) // slides the numbers towards the given direction
+    void slide(int a) // slides the numbers towards the given direction
     {
-        int[,] N = new int[horizontal_length, vertical_length];
+        int[,] values = new int[horizontal_length, vertical_length];
 
-        for (int i = 0; i < N.GetLength(0); i++)
+        for (int i = 0; i < values.GetLength(0); i++)
         {
-            for (int j = 0; j < N.GetLength(1); j++)
+            for (int j = 0; j < values.GetLength(1); j++)
             {
                 if (Gameobject_array[i, j] != null)
                 {
-                    N[i, j] = number_return(i, j);
+                    values[i, j] = number_return(i, j);
                 }
             }
         }
 
         if (a == (int)direction.left)
         {
-            for (int j = 0; j < N.GetLength(0); j++)
+            for (int j = 0; j < values.GetLength(0); j++)
             {
-                abc[j] = 0;
-                for (int i = 0; i < N.GetLength(1); i++)
+                tiles_in_line[j] = 0;
+                for (int i = 0; i < values.GetLength(1); i++)
                 {
-                    if (N[i, j] != 0)
+                    if (values[i, j] != 0)
                     {
                         Gameobject_array[i, j].GetComponent<SelectObjects>().cc = new Vector3(i, j, -1f);
-                        Gameobject_array[i, j].GetComponent<SelectObjects>().cd = new Vector3(abc[j], j, -1f);
+                        Gameobject_array[i, j].GetComponent<SelectObjects>().cd = new Vector3(tiles_in_line[j], j, -1f);
                         Gameobject_array[i, j].GetComponent<SelectObjects>().Translate();
 
-                        if (abc[j] != i)
+                        if (tiles_in_line[j] != i)
                         {
                             new_instantiate = true;
                         }
-                        abc[j]++;
+                        tiles_in_line[j]++;
                     }
                 }
             }
@@ -454,22 +453,22 @@ public class Fibonacci : MonoBehaviour
 
         else if (a == (int)direction.Right)
         {
-            for (int j = 0; j < N.GetLength(0); j++)
+            for (int j = 0; j < values.GetLength(0); j++)
             {
-                abc[j] = 0;
-                for (int i = N.GetLength(1) - 1; i >= 0; i--)
+                tiles_in_line[j] = 0;
+                for (int i = values.GetLength(1) - 1; i >= 0; i--)
                 {
-                    if (N[i, j] != 0)
+                    if (values[i, j] != 0)
                     {
                         Gameobject_array[i, j].GetComponent<SelectObjects>().cc = new Vector3(i, j, -1f);
-                        Gameobject_array[i, j].GetComponent<SelectObjects>().cd = new Vector3(N.GetLength(0) - 1 - abc[j], j, -1f);
+                        Gameobject_array[i, j].GetComponent<SelectObjects>().cd = new Vector3(values.GetLength(0) - 1 - tiles_in_line[j], j, -1f);
                         Gameobject_array[i, j].GetComponent<SelectObjects>().Translate();
 
-                        if ((N.GetLength(0) - 1 - abc[j]) != i)
+                        if ((values.GetLength(0) - 1 - tiles_in_line[j]) != i)
                         {
                             new_instantiate = true;
                         }
-                        abc[j]++;
+                        tiles_in_line[j]++;
                     }
                 }
             }
@@ -477,23 +476,23 @@ public class Fibonacci : MonoBehaviour
 
         else if (a == (int)direction.Up)
         {
-            for (int i = 0; i < N.GetLength(0); i++)
+            for (int i = 0; i < values.GetLength(0); i++)
             {
-                abc[i] = 0;
-                for (int j = N.GetLength(1) - 1; j >= 0; j--)
+                tiles_in_line[i] = 0;
+                for (int j = values.GetLength(1) - 1; j >= 0; j--)
                 {
 
-                    if (N[i, j] != 0)
+                    if (values[i, j] != 0)
                     {
                         Gameobject_array[i, j].GetComponent<SelectObjects>().cc = new Vector3(i, j, -1f);
-                        Gameobject_array[i, j].GetComponent<SelectObjects>().cd = new Vector3(i, N.GetLength(1) - 1 - abc[i], -1f);
+                        Gameobject_array[i, j].GetComponent<SelectObjects>().cd = new Vector3(i, values.GetLength(1) - 1 - tiles_in_line[i], -1f);
                         Gameobject_array[i, j].GetComponent<SelectObjects>().Translate();
 
-                        if ((N.GetLength(1) - 1 - abc[i]) != j)
+                        if ((values.GetLength(1) - 1 - tiles_in_line[i]) != j)
                         {
                             new_instantiate = true;
                         }
-                        abc[i]++;
+                        tiles_in_line[i]++;
                     }
                 }
             }
@@ -501,22 +500,22 @@ public class Fibonacci : MonoBehaviour
 
         else if (a == (int)direction.Down)
         {
-            for (int i = 0; i < N.GetLength(0); i++)
+            for (int i = 0; i < values.GetLength(0); i++)
             {
-                abc[i] = 0;
-                for (int j = 0; j < N.GetLength(1); j++)
+                tiles_in_line[i] = 0;
+                for (int j = 0; j < values.GetLength(1); j++)
                 {
-                    if (N[i, j] != 0)
+                    if (values[i, j] != 0)
                     {
                         Gameobject_array[i, j].GetComponent<SelectObjects>().cc = new Vector3(i, j, -1f);
-                        Gameobject_array[i, j].GetComponent<SelectObjects>().cd = new Vector3(i, abc[i], -1f);
+                        Gameobject_array[i, j].GetComponent<SelectObjects>().cd = new Vector3(i, tiles_in_line[i], -1f);
                         Gameobject_array[i, j].GetComponent<SelectObjects>().Translate();
 
-                        if (abc[i] != j)
+                        if (tiles_in_line[i] != j)
                         {
                             new_instantiate = true;
                         }
-                        abc[i]++;
+                        tiles_in_line[i]++;
                     }
                 }
             }
@@ -524,7 +523,7 @@ public class Fibonacci : MonoBehaviour
     }
 
 
-    bool move_me(int a, int b) // gives the condition for going into the move function.
+    bool can_merge(int a, int b) // gives the condition for going into the move function.
     {
         int index_1 = System.Array.FindLastIndex(fibonacci_array, item => item == a);
         int index_2 = System.Array.FindLastIndex(fibonacci_array, item => item == b);
