@@ -292,7 +292,7 @@ public class tekstura : MonoBehaviour {
 	{x = transform.position.x;
 		y = transform.position.y;
 		z = transform.position.z;
-		GameObject inst =  Instantiate (obj, new Vector3 (x,y,z), Quaternion.identity) as GameObject;
+		Instantiate (obj, new Vector3 (x,y,z), Quaternion.identity);
 
 	}
 

@@ -13,9 +13,7 @@ public partial class skalowanie1 : MonoBehaviour
 
     public virtual void Update()
     {
-        bool h = true;
-
-        if ((widoczny == h))
+        if (widoczny)
         {
             float steps = speed * Time.deltaTime;
             transform.localScale = Vector3.MoveTowards(transform.localScale, targetSkala.transform.localScale, steps);

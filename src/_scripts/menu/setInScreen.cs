@@ -89,8 +89,8 @@ public class setInScreen : MonoBehaviour {
 		else if (myOrientation == orientation.fullScreen) {
 			
 			transform.position = new Vector3 (0, 0, 0);
-			float ypol=(Camera.main.orthographicSize*200)/(float)GetComponent<SpriteRenderer>().sprite.texture.height;
-			float xpol=(Camera.main.orthographicSize*200*((float)Screen.width/(float)Screen.height))/(float)GetComponent<SpriteRenderer>().sprite.texture.width;	
+			float ypol=(Camera.main.orthographicSize*200)/GetComponent<SpriteRenderer>().sprite.texture.height;
+			float xpol=(Camera.main.orthographicSize*200*((float)Screen.width/Screen.height))/GetComponent<SpriteRenderer>().sprite.texture.width;	
 			transform.localScale = new Vector3 (xpol, ypol, 1.0f);
 
 
