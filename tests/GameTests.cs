@@ -131,6 +131,7 @@ public class GameTests
         Program.Do("left");
         Assert.Equal("Game Over", Text("You_Win"));
         Assert.NotNull(GameObject.Find("tekstGameOver"));
+        Assert.Single(GameObject.Find("You_Win_Button").GetComponent<Object_Listener>().OnObjectOnMouseUpAsButton.GetInvocationList());
         Program.Do("click You_Win_Button");
         Assert.Equal(2, Tiles);
         Assert.Equal("High Score\n4", Text("HighScore"));
@@ -161,6 +162,11 @@ public class GameTests
         Program.Do("right");
         Assert.Null(GameObject.Find("You_Win"));
         Assert.Equal(3, Tiles);
+        GameObject.Find("Game").GetComponent<script_2048>().New_Game_1();
+        Board("1024 1024");
+        Program.Do("left");
+        Assert.Equal("You Win!", Text("You_Win"));
+        Assert.Equal(2, output.ToString().Split("sound: winner").Length - 1);
     }
 
     [Fact]
@@ -194,6 +200,7 @@ public class GameTests
         Board("5 5 5 5", "5 5 5 5", "5 5 5 5", "1 1 5 5");
         Program.Do("left");
         Assert.Equal("Game Over", Text("You_Win"));
+        Assert.Single(GameObject.Find("You_Win_Button").GetComponent<Object_Listener>().OnObjectOnMouseUpAsButton.GetInvocationList());
         Program.Do("click You_Win_Button");
         Assert.Equal(2, Tiles);
         Assert.Equal("High Score\n9", Text("HighScore"));

@@ -784,7 +784,7 @@ public class Fibonacci : MonoBehaviour
         UI_Management();
         Reset_time = Time.time;
 
-        You_Win.transform.GetChild(0).GetComponent<Object_Listener>().OnObjectOnMouseUpAsButton += () =>
+        You_Win.transform.GetChild(0).GetComponent<Object_Listener>().OnObjectOnMouseUpAsButton = () => // one handler, however often the game starts
         {
             game_start = false;
             UnityEngine.SceneManagement.SceneManager.LoadScene("Fibonacci");

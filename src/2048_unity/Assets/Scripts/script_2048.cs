@@ -755,6 +755,8 @@ public GameObject tekstGameOver;
 		horizontal_length = 4;
 		vertical_length = 4;
 		curr_tile = 2;
+		once_win = false;		//a new game can be won again, with its sound
+		s = 0;
 		Number_Parent = GameObject.Find ("Number_Parent");
 		Grid = GameObject.Find ("Grid");
 		if (You_Win == null) You_Win = GameObject.Find ("You_Win");	//Find misses it once it is hidden
@@ -778,7 +780,7 @@ public GameObject tekstGameOver;
 		Instantiate ();
 		UI_Management ();
 		Reset_time = Time.time;
-		You_Win.transform.GetChild (0).GetComponent<Object_Listener> ().OnObjectOnMouseUpAsButton += delegate() {
+		You_Win.transform.GetChild (0).GetComponent<Object_Listener> ().OnObjectOnMouseUpAsButton = delegate() {	//one handler, however often the game starts
 			if (You_Win.GetComponent<TextMesh> ().text == "You Win!") {
 				game_start = true;
 				once_win = true;
